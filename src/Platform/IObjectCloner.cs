@@ -1,0 +1,8 @@
+namespace Ace.Platform
+{
+    public interface IObjectCloner
+    {
+        object DeepClone(object value);
+        object ShallowClone(object value);
+    }
+}

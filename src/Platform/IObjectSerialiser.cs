@@ -1,0 +1,6 @@
+namespace Ace.Platform
+{
+    public interface IObjectSerialiser
+    {
+    }
+}

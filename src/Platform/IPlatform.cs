@@ -1,0 +1,8 @@
+namespace Ace.Platform
+{
+    public interface IPlatform
+    {
+        IObjectSerialiser Serialiser { get; }
+        IObjectCloner Cloner { get; }
+    }
+}

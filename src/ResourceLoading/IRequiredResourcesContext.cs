@@ -1,0 +1,11 @@
+using System;
+using Ace.Platform;
+
+namespace Ace.ResourceLoading
+{
+    public interface IRequiredResourcesContext
+    {
+        PlatformTypeEnum PlatformType { get; }
+        IServiceProvider Services { get; }
+    }
+}

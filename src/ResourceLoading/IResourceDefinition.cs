@@ -1,0 +1,7 @@
+namespace Ace.ResourceLoading
+{
+    public interface IResourceDefinition
+    {
+        string Id { get; }
+    }
+}
