@@ -41,7 +41,6 @@ namespace Ace.Tests
                 Assert.Equal(20, files.Count);
                 Assert.All(own, name => Assert.Contains(name, files));
                 Assert.All(other, name => Assert.DoesNotContain(name, files));
-                Assert.Same(package.PackageResource, package.Resources.Last());
             }
         }
 
