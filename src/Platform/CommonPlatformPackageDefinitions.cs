@@ -55,7 +55,7 @@ namespace Ace.Platform
         public static ResourcePackage GetAceAnnouncementsModalsPackage(PlatformTypeEnum platformTypeEnum)
         {
             return
-                new PlatformPackageBuilder(StringTable.GetStringEntry29(), new [] { StringTable.GetCorePackageName() })
+                new PlatformPackageBuilder(StringTable.GetAnnouncementsModalsPackageName(), new [] { StringTable.GetCorePackageName() })
                     .AddLibrary(StringTable.GetStringEntry30())
                     .AddLibrary(StringTable.GetStringEntry31())
                     .AddPlatformLibrary(StringTable.GetStringEntry32(), PlatformTypeEnum.Browser)
@@ -69,7 +69,7 @@ namespace Ace.Platform
         public static ResourcePackage GetAceUIPackage(PlatformTypeEnum platformTypeEnum)
         {
             return 
-                new PlatformPackageBuilder(StringTable.GetStringEntry33(), new[] { StringTable.GetCorePackageName() })
+                new PlatformPackageBuilder(StringTable.GetUIPackageName(), new[] { StringTable.GetCorePackageName() })
                     .AddPlatformLibrary(StringTable.GetStringEntry34(), PlatformTypeEnum.Browser)
                     .AddPlatformLibrary(StringTable.GetStringEntry35(), PlatformTypeEnum.Browser)
                     .AddLibrary(StringTable.GetStringEntry36())
@@ -91,7 +91,7 @@ namespace Ace.Platform
         public static ResourcePackage GetAceAnalyticsPackage(PlatformTypeEnum platformTypeEnum)
         {
             return
-                new PlatformPackageBuilder(StringTable.GetStringEntry46(), new[] { StringTable.GetCorePackageName() })
+                new PlatformPackageBuilder(StringTable.GetAnalyticsPackageName(), new[] { StringTable.GetCorePackageName() })
                     .AddLibrary(StringTable.GetStringEntry47())
                     .Build(platformTypeEnum);
         }
@@ -102,7 +102,7 @@ namespace Ace.Platform
         public static ResourcePackage GetAceMessagingPackage(PlatformTypeEnum platformTypeEnum)
         {
             return
-                new PlatformPackageBuilder(StringTable.GetStringEntry48(), new[] { StringTable.GetCorePackageName() })
+                new PlatformPackageBuilder(StringTable.GetMessagingPackageName(), new[] { StringTable.GetCorePackageName() })
                     .AddLibrary(StringTable.GetStringEntry49())
                     .AddPlatformLibrary(StringTable.GetStringEntry50(), PlatformTypeEnum.Browser)
                     .Build(platformTypeEnum);

@@ -235,7 +235,7 @@ namespace Ace.Strings
             return cachedStrings[28] ?? DecodeString(28, 386, 11);
         }
 
-        public static string GetStringEntry29()
+        public static string GetAnnouncementsModalsPackageName()
         {
             return cachedStrings[29] ?? DecodeString(29, 397, 24);
         }
@@ -255,7 +255,7 @@ namespace Ace.Strings
             return cachedStrings[32] ?? DecodeString(32, 462, 28);
         }
 
-        public static string GetStringEntry33()
+        public static string GetUIPackageName()
         {
             return cachedStrings[33] ?? DecodeString(33, 490, 6);
         }
@@ -320,7 +320,7 @@ namespace Ace.Strings
             return cachedStrings[45] ?? DecodeString(45, 656, 15);
         }
 
-        public static string GetStringEntry46()
+        public static string GetAnalyticsPackageName()
         {
             return cachedStrings[46] ?? DecodeString(46, 671, 13);
         }
@@ -330,7 +330,7 @@ namespace Ace.Strings
             return cachedStrings[47] ?? DecodeString(47, 684, 13);
         }
 
-        public static string GetStringEntry48()
+        public static string GetMessagingPackageName()
         {
             return cachedStrings[48] ?? DecodeString(48, 697, 13);
         }
