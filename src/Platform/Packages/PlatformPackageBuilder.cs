@@ -142,7 +142,7 @@ namespace Ace.Platform.Packages
             
             // The list holds the direct dependencies first, then the nested files, and finally the
             // package.
-            List<IResourceDefinition> nestedResources =
+            List<IResourceDefinition> resources =
                 context.DependantResources.Concat(context.NestedResources).ToList();
             
             // The package depends on its own direct resources first, then on the external
@@ -151,9 +151,9 @@ namespace Ace.Platform.Packages
                 ResourceDefinition.CreatePackage(this._name,
                     context.DependantResources.Select(resource => resource.Id).Concat(this._dependencyResourcesIds));
             
-            nestedResources.Add(package);
+            resources.Add(package);
 
-            return new ResourcePackage(package, nestedResources);
+            return new ResourcePackage(package, resources);
         }
         
         /// <summary>
