@@ -37,7 +37,7 @@ namespace Ace.Platform
                 return (T)this._resolvedCache[type];
             }
                 
-            var resolved = (T)_serviceProvider.GetRequiredService(type);
+            var resolved = (T)this._serviceProvider.GetRequiredService(type);
                 
             // Only non-null results are cached.
             if (resolved != null)
